@@ -1,7 +1,6 @@
 using System.Windows;
 using System.Windows.Controls;
 using LiveCharts;
-using LiveCharts.Charts;
 using LiveCharts.Wpf;
 using MelmeRa.CCAssistant;
 using MelmeRa.CCModel;

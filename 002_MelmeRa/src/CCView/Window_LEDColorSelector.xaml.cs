@@ -246,30 +246,30 @@ namespace MelmeRa.CCView
                 // empty selection.
                 switch (RGBTAG)
                 {
-                    case RGBSelectTag.LEDA1:
+                    case RGBSelectTag.RGB_KB_A1:
                         KeyboardLEDControlByEC.SetKeyboardLEDColorA1ByEC(LEDRGBValue);
                         break;
-                    case RGBSelectTag.LEDA2:
+                    case RGBSelectTag.RGB_KB_A2:
                         KeyboardLEDControlByEC.SetKeyboardLEDColorA2ByEC(LEDRGBValue);
                         break;
-                    case RGBSelectTag.LEDA3:
+                    case RGBSelectTag.RGB_KB_A3:
                         KeyboardLEDControlByEC.SetKeyboardLEDColorA3ByEC(LEDRGBValue);
                         break;
-                    case RGBSelectTag.LEDA4:
+                    case RGBSelectTag.RGB_KB_A4:
                         KeyboardLEDControlByEC.SetKeyboardLEDColorA4ByEC(LEDRGBValue);
                         break;
-                    case RGBSelectTag.LOGO:
+                    case RGBSelectTag.RGB_LOGO:
                         // The logo, left and right cases store the brush on RGBLEDModel before
                         // pushing the bytes; the keyboard zone cases A1 to A4 only push the bytes
                         // and store no brush.
                         RGBLEDModel.RGB_LOGO = SelectedRGBColor;
                         PCBasicSettingViewModel.SetLogoLEDColor(LEDRGBValue);
                         break;
-                    case RGBSelectTag.Left:
+                    case RGBSelectTag.RGB_AMBIENT_LEFT:
                         RGBLEDModel.AmbientLeftLEDColor = SelectedRGBColor;
                         PCBasicSettingViewModel.SetAmbientLeftLEDColor(LEDRGBValue);
                         break;
-                    case RGBSelectTag.Right:
+                    case RGBSelectTag.RGB_AMBIENT_RIGHT:
                         RGBLEDModel.AmbientRightLEDColor = SelectedRGBColor;
                         PCBasicSettingViewModel.SetAmbientRightLEDColor(LEDRGBValue);
                         break;

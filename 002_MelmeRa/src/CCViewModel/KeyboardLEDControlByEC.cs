@@ -81,11 +81,11 @@ public class KeyboardLEDControlByEC
     public static void SetKeyboardLEDEffectValueByEC(LED_EFFECT_PARAMETERS CurrentEffect)
     {
         bool IsOperationDone1 = BOEKernelDriverFunction.SetPhysicalRAMByAddress((byte)CurrentEffect,
-                                                                                (ulong)KeyboardLEDControlECAddress.EffectMode_Func_R,
+                                                                                (ulong)KeyboardLEDControlECAddress.EffectMode_W,
                                                                                 0);
 
-        bool IsOperationDone2 = BOEKernelDriverFunction.SetPhysicalRAMByAddress((byte)KeyboardLEDCommandCode.EffectMode_Func,
-                                                                                (ulong)KeyboardLEDControlECAddress.KBLED_CommandReg_RW,
+        bool IsOperationDone2 = BOEKernelDriverFunction.SetPhysicalRAMByAddress((byte)ECRAMFLAG.KeyboardLEDEffect,
+                                                                                (ulong)ECRAMADDRESS.ECRAMWriteFlag,
                                                                                 0);
 
         // The success path is the same for every language; only the warning text differs. A
@@ -130,7 +130,7 @@ public class KeyboardLEDControlByEC
         // The command is written after all three channels so the controller applies a complete
         // colour. All four writes run even if an earlier one fails, and their results are checked
         // together afterwards.
-        bool IsOperationDone4 = BOEKernelDriverFunction.SetPhysicalRAMByAddress((byte)KeyboardLEDCommandCode.SetColor_Func, (ulong)KeyboardLEDControlECAddress.KBLED_CommandReg_RW, 0);
+        bool IsOperationDone4 = BOEKernelDriverFunction.SetPhysicalRAMByAddress((byte)ECRAMFLAG.KeyboardLEDColor, (ulong)ECRAMADDRESS.ECRAMWriteFlag, 0);
 
         // If you change this branch, keep the three language blocks in step. They differ only in
         // the warning text.
@@ -229,7 +229,7 @@ public class KeyboardLEDControlByEC
         // Reads the active effect from the read-only address. A negative result from a failed
         // read, or any unknown value, matches no case, so the highlight stays as it was.
         int EffectMode =
-            BOEKernelDriverFunction.GetPhysicalRAMByAddress((ulong)KeyboardLEDControlECAddress.EffectMode_Func_RO, 0);
+            BOEKernelDriverFunction.GetPhysicalRAMByAddress((ulong)KeyboardLEDControlECAddress.EffectMode_R, 0);
 
         switch (EffectMode)
         {
@@ -260,11 +260,11 @@ public class KeyboardLEDControlByEC
         // than casting a negative int to byte.
         System.Windows.Media.Brush KB_Temp_A1 = System.Windows.Media.Brushes.Black;
 
-        int ColorA1_Red = BOEKernelDriverFunction.GetPhysicalRAMByAddress((ulong)KeyboardLEDControlECAddress.ColorA1_Red_R, 0);
+        int ColorA1_Red = BOEKernelDriverFunction.GetPhysicalRAMByAddress((ulong)KeyboardLEDControlECAddress.ColorA1_Red_RW, 0);
 
-        int ColorA1_Green = BOEKernelDriverFunction.GetPhysicalRAMByAddress((ulong)KeyboardLEDControlECAddress.ColorA1_Green_R, 0);
+        int ColorA1_Green = BOEKernelDriverFunction.GetPhysicalRAMByAddress((ulong)KeyboardLEDControlECAddress.ColorA1_Green_RW, 0);
 
-        int ColorA1_Blue = BOEKernelDriverFunction.GetPhysicalRAMByAddress((ulong)KeyboardLEDControlECAddress.ColorA1_Blue_R, 0);
+        int ColorA1_Blue = BOEKernelDriverFunction.GetPhysicalRAMByAddress((ulong)KeyboardLEDControlECAddress.ColorA1_Blue_RW, 0);
         if (ColorA1_Red >= 0 && ColorA1_Green >= 0 && ColorA1_Blue >= 0)
         {
             // The cast happens only after all three channels are non-negative. For example, reads
@@ -274,11 +274,11 @@ public class KeyboardLEDControlByEC
 
         System.Windows.Media.Brush KB_Temp_A2 = System.Windows.Media.Brushes.Black;
 
-        int ColorA2_Red = BOEKernelDriverFunction.GetPhysicalRAMByAddress((ulong)KeyboardLEDControlECAddress.ColorA2_Red_R, 0);
+        int ColorA2_Red = BOEKernelDriverFunction.GetPhysicalRAMByAddress((ulong)KeyboardLEDControlECAddress.ColorA2_Red_RW, 0);
 
-        int ColorA2_Green = BOEKernelDriverFunction.GetPhysicalRAMByAddress((ulong)KeyboardLEDControlECAddress.ColorA2_Green_R, 0);
+        int ColorA2_Green = BOEKernelDriverFunction.GetPhysicalRAMByAddress((ulong)KeyboardLEDControlECAddress.ColorA2_Green_RW, 0);
 
-        int ColorA2_Blue = BOEKernelDriverFunction.GetPhysicalRAMByAddress((ulong)KeyboardLEDControlECAddress.ColorA2_Blue_R, 0);
+        int ColorA2_Blue = BOEKernelDriverFunction.GetPhysicalRAMByAddress((ulong)KeyboardLEDControlECAddress.ColorA2_Blue_RW, 0);
         if (ColorA2_Red >= 0 && ColorA2_Green >= 0 && ColorA2_Blue >= 0)
         {
             KB_Temp_A2 = new System.Windows.Media.SolidColorBrush(System.Windows.Media.Color.FromRgb((byte)ColorA2_Red, (byte)ColorA2_Green, (byte)ColorA2_Blue));
@@ -286,11 +286,11 @@ public class KeyboardLEDControlByEC
 
         System.Windows.Media.Brush KB_Temp_A3 = System.Windows.Media.Brushes.Black;
 
-        int ColorA3_Red = BOEKernelDriverFunction.GetPhysicalRAMByAddress((ulong)KeyboardLEDControlECAddress.ColorA3_Red_R, 0);
+        int ColorA3_Red = BOEKernelDriverFunction.GetPhysicalRAMByAddress((ulong)KeyboardLEDControlECAddress.ColorA3_Red_RW, 0);
 
-        int ColorA3_Green = BOEKernelDriverFunction.GetPhysicalRAMByAddress((ulong)KeyboardLEDControlECAddress.ColorA3_Green_R, 0);
+        int ColorA3_Green = BOEKernelDriverFunction.GetPhysicalRAMByAddress((ulong)KeyboardLEDControlECAddress.ColorA3_Green_RW, 0);
 
-        int ColorA3_Blue = BOEKernelDriverFunction.GetPhysicalRAMByAddress((ulong)KeyboardLEDControlECAddress.ColorA3_Blue_R, 0);
+        int ColorA3_Blue = BOEKernelDriverFunction.GetPhysicalRAMByAddress((ulong)KeyboardLEDControlECAddress.ColorA3_Blue_RW, 0);
         if (ColorA3_Red >= 0 && ColorA3_Green >= 0 && ColorA3_Blue >= 0)
         {
             KB_Temp_A3 = new System.Windows.Media.SolidColorBrush(System.Windows.Media.Color.FromRgb((byte)ColorA3_Red, (byte)ColorA3_Green, (byte)ColorA3_Blue));
@@ -298,11 +298,11 @@ public class KeyboardLEDControlByEC
 
         System.Windows.Media.Brush KB_Temp_A4 = System.Windows.Media.Brushes.Black;
 
-        int ColorA4_Red = BOEKernelDriverFunction.GetPhysicalRAMByAddress((ulong)KeyboardLEDControlECAddress.ColorA4_Red_R, 0);
+        int ColorA4_Red = BOEKernelDriverFunction.GetPhysicalRAMByAddress((ulong)KeyboardLEDControlECAddress.ColorA4_Red_RW, 0);
 
-        int ColorA4_Green = BOEKernelDriverFunction.GetPhysicalRAMByAddress((ulong)KeyboardLEDControlECAddress.ColorA4_Green_R, 0);
+        int ColorA4_Green = BOEKernelDriverFunction.GetPhysicalRAMByAddress((ulong)KeyboardLEDControlECAddress.ColorA4_Green_RW, 0);
 
-        int ColorA4_Blue = BOEKernelDriverFunction.GetPhysicalRAMByAddress((ulong)KeyboardLEDControlECAddress.ColorA4_Blue_R, 0);
+        int ColorA4_Blue = BOEKernelDriverFunction.GetPhysicalRAMByAddress((ulong)KeyboardLEDControlECAddress.ColorA4_Blue_RW, 0);
         if (ColorA4_Red >= 0 && ColorA4_Green >= 0 && ColorA4_Blue >= 0)
         {
             KB_Temp_A4 = new System.Windows.Media.SolidColorBrush(System.Windows.Media.Color.FromRgb((byte)ColorA4_Red, (byte)ColorA4_Green, (byte)ColorA4_Blue));

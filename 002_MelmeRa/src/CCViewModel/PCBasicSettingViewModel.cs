@@ -36,11 +36,11 @@ public class PCBasicSettingViewModel
     /// </summary>
     public static void GetLogoLEDColor()
     {
-        int ColorR = BOEKernelDriverFunction.GetPhysicalRAMByAddress((ulong)PCBasicSettingModelECAddress.LOGO_LEDControl_R, 0);
+        int ColorR = BOEKernelDriverFunction.GetPhysicalRAMByAddress((ulong)ECRAMADDRESS.LOGOLEDColorRed_RW, 0);
 
-        int ColorG = BOEKernelDriverFunction.GetPhysicalRAMByAddress((ulong)PCBasicSettingModelECAddress.LOGO_LEDControl_G, 0);
+        int ColorG = BOEKernelDriverFunction.GetPhysicalRAMByAddress((ulong)ECRAMADDRESS.LOGOLEDColorGreen_RW, 0);
 
-        int ColorB = BOEKernelDriverFunction.GetPhysicalRAMByAddress((ulong)PCBasicSettingModelECAddress.LOGO_LEDControl_B, 0);
+        int ColorB = BOEKernelDriverFunction.GetPhysicalRAMByAddress((ulong)ECRAMADDRESS.LOGOLEDColorBlue_RW, 0);
 
         // The non-short-circuit & still evaluates all three comparisons. The Application check
         // keeps the dispatcher access from running during shutdown.
@@ -56,13 +56,13 @@ public class PCBasicSettingViewModel
     /// </summary>
     public static void SetLogoLEDColor((byte R, byte G, byte B) RGBColor)
     {
-        bool IsOperationDone1 = BOEKernelDriverFunction.SetPhysicalRAMByAddress(RGBColor.R, (ulong)PCBasicSettingModelECAddress.LOGO_LEDControl_R, 0);
+        bool IsOperationDone1 = BOEKernelDriverFunction.SetPhysicalRAMByAddress(RGBColor.R, (ulong)ECRAMADDRESS.LOGOLEDColorRed_RW, 0);
 
-        bool IsOperationDone2 = BOEKernelDriverFunction.SetPhysicalRAMByAddress(RGBColor.G, (ulong)PCBasicSettingModelECAddress.LOGO_LEDControl_G, 0);
+        bool IsOperationDone2 = BOEKernelDriverFunction.SetPhysicalRAMByAddress(RGBColor.G, (ulong)ECRAMADDRESS.LOGOLEDColorGreen_RW, 0);
 
-        bool IsOperationDone3 = BOEKernelDriverFunction.SetPhysicalRAMByAddress(RGBColor.B, (ulong)PCBasicSettingModelECAddress.LOGO_LEDControl_B, 0);
+        bool IsOperationDone3 = BOEKernelDriverFunction.SetPhysicalRAMByAddress(RGBColor.B, (ulong)ECRAMADDRESS.LOGOLEDColorBlue_RW, 0);
 
-        bool IsOperationDone4 = BOEKernelDriverFunction.SetPhysicalRAMByAddress((byte)PCBasicSettingModelCommandCode.LOGO_LEDControl_Func, (ulong)PCBasicSettingModelECAddress.PCBasic_CommandReg_RW, 0);
+        bool IsOperationDone4 = BOEKernelDriverFunction.SetPhysicalRAMByAddress((byte)ECRAMFLAG.LOGOLEDColor, (ulong)ECRAMADDRESS.ECRAMWriteFlag, 0);
 
         // All four writes have already run, so one warning covers any mix of failures.
         if (IsOperationDone1 == false || IsOperationDone2 == false || IsOperationDone3 == false || IsOperationDone4 == false)
@@ -73,11 +73,11 @@ public class PCBasicSettingViewModel
 
     public static void GetAmbientLEDColor()
     {
-        int LeftColorR = BOEKernelDriverFunction.GetPhysicalRAMByAddress((ulong)PCBasicSettingModelECAddress.RightAmbientLED_LeftColorR_R, 0);
+        int LeftColorR = BOEKernelDriverFunction.GetPhysicalRAMByAddress((ulong)ECRAMADDRESS.AmbientLeftLED_R_RW, 0);
 
-        int LeftColorG = BOEKernelDriverFunction.GetPhysicalRAMByAddress((ulong)PCBasicSettingModelECAddress.RightAmbientLED_LeftColorB_R, 0);
+        int LeftColorG = BOEKernelDriverFunction.GetPhysicalRAMByAddress((ulong)ECRAMADDRESS.AmbientLeftLED_G_RW, 0);
 
-        int LeftColorB = BOEKernelDriverFunction.GetPhysicalRAMByAddress((ulong)PCBasicSettingModelECAddress.RightAmbientLED_LeftColorG_R, 0);
+        int LeftColorB = BOEKernelDriverFunction.GetPhysicalRAMByAddress((ulong)ECRAMADDRESS.AmbientLeftLED_B_RW, 0);
 
         // Each side is updated on its own, so a failed read on one side does not block the other.
         if (LeftColorR >= 0 && LeftColorG >= 0 && LeftColorB >= 0)
@@ -86,11 +86,11 @@ public class PCBasicSettingViewModel
             new Action(() => { RGBLEDModel.AmbientLeftLEDColor = new System.Windows.Media.SolidColorBrush(System.Windows.Media.Color.FromRgb((byte)LeftColorR, (byte)LeftColorG, (byte)LeftColorB)); }));
         }
 
-        int RightColorR = BOEKernelDriverFunction.GetPhysicalRAMByAddress((ulong)PCBasicSettingModelECAddress.RightAmbientLED_ToptColorR_R, 0);
+        int RightColorR = BOEKernelDriverFunction.GetPhysicalRAMByAddress((ulong)ECRAMADDRESS.AmbientRightLED_R_RW, 0);
 
-        int RightColorG = BOEKernelDriverFunction.GetPhysicalRAMByAddress((ulong)PCBasicSettingModelECAddress.RightAmbientLED_RightColorB_R, 0);
+        int RightColorG = BOEKernelDriverFunction.GetPhysicalRAMByAddress((ulong)ECRAMADDRESS.AmbientRightLED_G_RW, 0);
 
-        int RightColorB = BOEKernelDriverFunction.GetPhysicalRAMByAddress((ulong)PCBasicSettingModelECAddress.RightAmbientLED_RightColorG_R, 0);
+        int RightColorB = BOEKernelDriverFunction.GetPhysicalRAMByAddress((ulong)ECRAMADDRESS.AmbientRightLED_B_RW, 0);
 
         if (RightColorR >= 0 && RightColorG >= 0 && RightColorB >= 0)
         {
@@ -101,13 +101,13 @@ public class PCBasicSettingViewModel
 
     public static void SetAmbientLeftLEDColor((byte R, byte G, byte B) RGBColor)
     {
-        bool IsOperationDone1 = BOEKernelDriverFunction.SetPhysicalRAMByAddress(RGBColor.R, (ulong)PCBasicSettingModelECAddress.RightAmbientLED_LeftColorR_R, 0);
+        bool IsOperationDone1 = BOEKernelDriverFunction.SetPhysicalRAMByAddress(RGBColor.R, (ulong)ECRAMADDRESS.AmbientLeftLED_R_RW, 0);
 
-        bool IsOperationDone2 = BOEKernelDriverFunction.SetPhysicalRAMByAddress(RGBColor.G, (ulong)PCBasicSettingModelECAddress.RightAmbientLED_LeftColorB_R, 0);
+        bool IsOperationDone2 = BOEKernelDriverFunction.SetPhysicalRAMByAddress(RGBColor.G, (ulong)ECRAMADDRESS.AmbientLeftLED_G_RW, 0);
 
-        bool IsOperationDone3 = BOEKernelDriverFunction.SetPhysicalRAMByAddress(RGBColor.B, (ulong)PCBasicSettingModelECAddress.RightAmbientLED_LeftColorG_R, 0);
+        bool IsOperationDone3 = BOEKernelDriverFunction.SetPhysicalRAMByAddress(RGBColor.B, (ulong)ECRAMADDRESS.AmbientLeftLED_B_RW, 0);
 
-        bool IsOperationDone4 = BOEKernelDriverFunction.SetPhysicalRAMByAddress((byte)PCBasicSettingModelCommandCode.LeftAmbientLED_ControlFunc, (ulong)PCBasicSettingModelECAddress.PCBasic_CommandReg_RW, 0);
+        bool IsOperationDone4 = BOEKernelDriverFunction.SetPhysicalRAMByAddress((byte)ECRAMFLAG.AmbientLEDColor, (ulong)ECRAMADDRESS.ECRAMWriteFlag, 0);
 
         if (IsOperationDone1 == false || IsOperationDone2 == false || IsOperationDone3 == false || IsOperationDone4 == false)
         {
@@ -117,13 +117,13 @@ public class PCBasicSettingViewModel
 
     public static void SetAmbientRightLEDColor((byte R, byte G, byte B) RGBColor)
     {
-        bool IsOperationDone1 = BOEKernelDriverFunction.SetPhysicalRAMByAddress(RGBColor.R, (ulong)PCBasicSettingModelECAddress.RightAmbientLED_ToptColorR_R, 0);
+        bool IsOperationDone1 = BOEKernelDriverFunction.SetPhysicalRAMByAddress(RGBColor.R, (ulong)ECRAMADDRESS.AmbientRightLED_R_RW, 0);
 
-        bool IsOperationDone2 = BOEKernelDriverFunction.SetPhysicalRAMByAddress(RGBColor.G, (ulong)PCBasicSettingModelECAddress.RightAmbientLED_RightColorB_R, 0);
+        bool IsOperationDone2 = BOEKernelDriverFunction.SetPhysicalRAMByAddress(RGBColor.G, (ulong)ECRAMADDRESS.AmbientRightLED_G_RW, 0);
 
-        bool IsOperationDone3 = BOEKernelDriverFunction.SetPhysicalRAMByAddress(RGBColor.B, (ulong)PCBasicSettingModelECAddress.RightAmbientLED_RightColorG_R, 0);
+        bool IsOperationDone3 = BOEKernelDriverFunction.SetPhysicalRAMByAddress(RGBColor.B, (ulong)ECRAMADDRESS.AmbientRightLED_B_RW, 0);
 
-        bool IsOperationDone4 = BOEKernelDriverFunction.SetPhysicalRAMByAddress((byte)PCBasicSettingModelCommandCode.LeftAmbientLED_ControlFunc, (ulong)PCBasicSettingModelECAddress.PCBasic_CommandReg_RW, 0);
+        bool IsOperationDone4 = BOEKernelDriverFunction.SetPhysicalRAMByAddress((byte)ECRAMFLAG.AmbientLEDColor, (ulong)ECRAMADDRESS.ECRAMWriteFlag, 0);
 
         if (IsOperationDone1 == false || IsOperationDone2 == false || IsOperationDone3 == false || IsOperationDone4 == false)
         {
@@ -165,7 +165,7 @@ public class PCBasicSettingViewModel
     {
         // The raw read goes straight through, so a negative failure value simply leaves the
         // highlight unchanged.
-        int EffectMode = BOEKernelDriverFunction.GetPhysicalRAMByAddress((ulong)PCBasicSettingModelECAddress.RightAmbientLED_EffectMode_R, 0);
+        int EffectMode = BOEKernelDriverFunction.GetPhysicalRAMByAddress((ulong)ECRAMADDRESS.AmbientLEDEffect_RW, 0);
 
         AdjustAmbientEffectStyle(EffectMode);
     }
@@ -176,9 +176,9 @@ public class PCBasicSettingViewModel
     /// </summary>
     public static void SetAmbientEffectMode(byte Effect)
     {
-        bool IsOperationDone1 = BOEKernelDriverFunction.SetPhysicalRAMByAddress(Effect, (ulong)PCBasicSettingModelECAddress.RightAmbientLED_EffectMode_R, 0);
+        bool IsOperationDone1 = BOEKernelDriverFunction.SetPhysicalRAMByAddress(Effect, (ulong)ECRAMADDRESS.AmbientLEDEffect_RW, 0);
 
-        bool IsOperationDone2 = BOEKernelDriverFunction.SetPhysicalRAMByAddress((byte)PCBasicSettingModelCommandCode.RightAmbientLED_ControlFunc, (ulong)PCBasicSettingModelECAddress.PCBasic_CommandReg_RW, 0);
+        bool IsOperationDone2 = BOEKernelDriverFunction.SetPhysicalRAMByAddress((byte)ECRAMFLAG.AmbientLEDEffect, (ulong)ECRAMADDRESS.ECRAMWriteFlag, 0);
 
         if (IsOperationDone1 && IsOperationDone2)
         {
@@ -197,29 +197,29 @@ public class PCBasicSettingViewModel
     /// </summary>
     public static void UpdateData()
     {
-        int FnLockValue = BOEKernelDriverFunction.GetPhysicalRAMByAddress((ulong)PCBasicSettingModelECAddress.FnLock_Func_R, 0);
+        int FnLockValue = BOEKernelDriverFunction.GetPhysicalRAMByAddress((ulong)ECRAMADDRESS.FnLock_R, 0);
 
         bool FnLockStatus = FnLockValue == 1 ? true : false;
 
-        int FanSpeedValue = BOEKernelDriverFunction.GetPhysicalRAMByAddress((ulong)PCBasicSettingModelECAddress.FanSpeed_Func_R, 0);
+        int FanSpeedValue = BOEKernelDriverFunction.GetPhysicalRAMByAddress((ulong)ECRAMADDRESS.FanFullSpeed_R, 0);
 
         bool FanFullSpeedStatus = FanSpeedValue == 1 ? true : false;
 
-        int ACoverValue = BOEKernelDriverFunction.GetPhysicalRAMByAddress((ulong)PCBasicSettingModelECAddress.ACover_Func_AC0_Battery1_LED_R, 0);
+        int ACoverValue = BOEKernelDriverFunction.GetPhysicalRAMByAddress((ulong)ECRAMADDRESS.LEDControl_R, 0);
 
         // A failed negative read ends up as false for the flags that test ==0 or ==1. The OSD
         // flag, which tests !=1, ends up as true.
         bool ACoverLEDStatus = ACoverValue == 0 ? true : false;
 
-        int KeyboardLightValue = BOEKernelDriverFunction.GetPhysicalRAMByAddress((ulong)PCBasicSettingModelECAddress.KeyboardLightingControl_R, 0);
+        int KeyboardLightValue = BOEKernelDriverFunction.GetPhysicalRAMByAddress((ulong)ECRAMADDRESS.KeyboardLightControl_R, 0);
 
         bool KeyboardLightStatus = KeyboardLightValue == 0 ? true : false;
 
-        int WinKeyValue = BOEKernelDriverFunction.GetPhysicalRAMByAddress((ulong)PCBasicSettingModelECAddress.WinKeyIsDisable_R, 0);
+        int WinKeyValue = BOEKernelDriverFunction.GetPhysicalRAMByAddress((ulong)ECRAMADDRESS.WinKeyDisable_R, 0);
 
         bool WinKeyStatus = WinKeyValue == 1 ? true : false;
 
-        int OSDValue = BOEKernelDriverFunction.GetPhysicalRAMByAddress((ulong)PCBasicSettingModelECAddress.OSD_Fuction_R, 0);
+        int OSDValue = BOEKernelDriverFunction.GetPhysicalRAMByAddress((ulong)ECRAMADDRESS.OSDScanCode_R, 0);
 
         bool OSDStatus = OSDValue == 1 ? false : true;
 

@@ -100,7 +100,14 @@ namespace ControlCentreInstaller
                     // 设置开机启动
                     string appName = "ControlCentreAgentStartUp";
                     string executablePath = @"C:\Program Files\RENRELIO\Smart_Control_Center\SmartControlCentreAgent.exe";
-                    SetStartup(appName, executablePath);
+                    try
+                    {
+                        SetStartup(appName, executablePath);
+                    }
+                    catch(Exception ex)
+                    {
+                        CreateInstallFailFlag(ex.Message);
+                    }
 
                     // This reads back the value name just written. Its data is not compared.
                     if (!IsRegistryValueExists(appName))
@@ -120,8 +127,8 @@ namespace ControlCentreInstaller
             // executable.
             string quotedPath = "\"" + executablePath + "\"";
 
-            // Opening HKLM for writing needs elevation. A null key is logged, but an access error
-            // throws out of Main uncaught.
+            // Opening HKLM for writing needs elevation. A null key is logged here, and an access
+            // error is logged by Main.
             using (RegistryKey key = Registry.LocalMachine.OpenSubKey(RUN_KEY_PATH, true))
             {
                 if (key != null)
@@ -170,13 +177,14 @@ namespace ControlCentreInstaller
             {
                 process.StartInfo = processInfo;
                 process.Start();
-                // This blocks until msiexec ends. Only exit code 0 is treated as success.
+                // This blocks until msiexec ends. Exit code 0, and 3010 (installed, restart
+                // required, which /norestart leaves to the user), are treated as success.
                 process.WaitForExit();
 
-                // 检查安装结果码（0=成功，其他=错误码）
+                // 检查安装结果码（0=成功，3010=成功但需重启，其他=错误码）
                 int exitCode = process.ExitCode;
 
-                if(exitCode == 0)
+                if(exitCode == 0 || exitCode == 3010)
                 {
                     return true;
                 }

@@ -12,9 +12,12 @@ namespace MelmeRa.CCAssistant
             try
             {
                 string key_path = @"Software\Microsoft\Windows\CurrentVersion\Themes\Personalize";
-                int CurrentValue = System.Convert.ToInt32(Key.OpenSubKey(key_path).GetValue("AppsUseLightTheme"));
+                using (RegistryKey SubKey = Key.OpenSubKey(key_path))
+                {
+                    int CurrentValue = System.Convert.ToInt32(SubKey.GetValue("AppsUseLightTheme"));
 
-                return CurrentValue;
+                    return CurrentValue;
+                }
             }
             catch (System.Exception ex)
             {
@@ -36,7 +39,10 @@ namespace MelmeRa.CCAssistant
                 string key_path = @"Software\Microsoft\Windows\CurrentVersion\Themes\Personalize";
                 // The key is opened writable, and an int is written as a DWORD. Failures are only
                 // logged.
-                Key.OpenSubKey(key_path, true).SetValue("AppsUseLightTheme", value);
+                using (RegistryKey SubKey = Key.OpenSubKey(key_path, true))
+                {
+                    SubKey.SetValue("AppsUseLightTheme", value);
+                }
             }
             catch (System.Exception ex)
             {

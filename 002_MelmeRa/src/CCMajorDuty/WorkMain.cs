@@ -13,6 +13,7 @@ namespace MelmeRa.CCMajorDuty
     public class WorkMain
     {
         public DispatcherTimer _LineChartDataUpdateTimer;
+        private bool _IsUpdating;
 
         /// <summary>
         /// The log directory comes first because later steps log failures into it. The driver
@@ -46,10 +47,12 @@ namespace MelmeRa.CCMajorDuty
         {
             _LineChartDataUpdateTimer = new DispatcherTimer();
             _LineChartDataUpdateTimer.Interval = TimeSpan.FromSeconds(2);
-            // The tick runs on the UI thread, and the updates run on a pool thread. A pass longer
-            // than two seconds lets the next tick start another pass alongside it.
+            // The tick runs on the UI thread, and the updates run on a pool thread. A tick that
+            // comes while a pass longer than two seconds still runs is skipped.
             _LineChartDataUpdateTimer.Tick += async (sender, args) =>
             {
+                if (_IsUpdating) return;
+                _IsUpdating = true;
                 await Task.Run(() =>
                 {
                     CPULoadingLineChart.UpdateLineChartData();
@@ -59,6 +62,7 @@ namespace MelmeRa.CCMajorDuty
                     PCBasicSettingViewModel.UpdateData();
                     PCKeypartControlViewModel.UpdateData();
                 });
+                _IsUpdating = false;
             };
             _LineChartDataUpdateTimer.Start();
         }

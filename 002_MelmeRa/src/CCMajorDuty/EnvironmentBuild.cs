@@ -138,13 +138,13 @@ namespace MelmeRa.CCMajorDuty
         }
 
         /// <summary>
-        /// The code reads one byte through the driver at this fixed address. It treats 0x00 as an
+        /// The code reads one byte through the driver at RGBKeyboardTag_R. It treats 0x00 as an
         /// RGB keyboard being present and hides the prompt panel. Any other value shows the panel.
         /// </summary>
         public void InitializeKeyboardLED()
         {
             bool IsRGBKeyboard, IsVisibilityPromptPanel;
-            if (BOEKernelDriverFunction.GetPhysicalRAMByAddress(0xFE0B0B10, 0x00) == 0x00)
+            if (BOEKernelDriverFunction.GetPhysicalRAMByAddress((ulong)ECRAMADDRESS.RGBKeyboardTag_R, 0x00) == 0x00)
             {
                 IsRGBKeyboard = true;
                 IsVisibilityPromptPanel = false;

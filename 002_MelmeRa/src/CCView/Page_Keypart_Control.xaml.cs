@@ -1,4 +1,5 @@
 using MelmeRa.CCModel;
+using MelmeRa.CCViewModel;
 using NBCommonToolKit;
 using System;
 using System.Windows.Controls;
@@ -18,29 +19,30 @@ namespace MelmeRa.CCView
         private void PCSetting_FnLock_Click(object sender, System.Windows.RoutedEventArgs e)
         {
             // Each setting writes its value to its own address first, then its command code to
-            // 0xFE0B0B00. For Fn lock the value goes to 0xFE0B0B04, then 0x04 goes to 0xFE0B0B00.
-            BOEKernelDriverFunction.SetPhysicalRAMByAddress(PCBasicSettingModel.FnLock == true ? (byte)1 : (byte)0, (ulong)0xFE0B0B04, (byte)0);
-            BOEKernelDriverFunction.SetPhysicalRAMByAddress((byte)0x04, (ulong)0xFE0B0B00, (byte)0);
+            // ECRAMWriteFlag. For Fn lock the value goes to FnLock_W, then FnHotKey goes to
+            // ECRAMWriteFlag.
+            BOEKernelDriverFunction.SetPhysicalRAMByAddress(PCBasicSettingModel.FnLock == true ? (byte)1 : (byte)0, (ulong)ECRAMADDRESS.FnLock_W, 0);
+            BOEKernelDriverFunction.SetPhysicalRAMByAddress((byte)ECRAMFLAG.FnHotKey, (ulong)ECRAMADDRESS.ECRAMWriteFlag, 0);
         }
 
         private void PCSetting_FanFullOn_Click(object sender, System.Windows.RoutedEventArgs e)
         {
-            BOEKernelDriverFunction.SetPhysicalRAMByAddress(PCBasicSettingModel.FanSpeed == true ? (byte)1 : (byte)0, (ulong)0xFE0B0B02, (byte)0);
-            BOEKernelDriverFunction.SetPhysicalRAMByAddress((byte)0x02, (ulong)0xFE0B0B00, (byte)0);
+            BOEKernelDriverFunction.SetPhysicalRAMByAddress(PCBasicSettingModel.FanSpeed == true ? (byte)1 : (byte)0, (ulong)ECRAMADDRESS.FanFullSpeed_W, 0);
+            BOEKernelDriverFunction.SetPhysicalRAMByAddress((byte)ECRAMFLAG.FanFullSpeed, (ulong)ECRAMADDRESS.ECRAMWriteFlag, 0);
         }
 
         private void PCSetting_OSDisplay_Click(object sender, System.Windows.RoutedEventArgs e)
         {
             // Inverted compared with the other settings: OSDDisplayControl true writes 0 and false
             // writes 1.
-            BOEKernelDriverFunction.SetPhysicalRAMByAddress(PCBasicSettingModel.OSDDisplayControl == true ? (byte)0 : (byte)1, (ulong)0xFE0B0B0F, (byte)0);
-            BOEKernelDriverFunction.SetPhysicalRAMByAddress((byte)0x07, (ulong)0xFE0B0B00, (byte)0);
+            BOEKernelDriverFunction.SetPhysicalRAMByAddress(PCBasicSettingModel.OSDDisplayControl == true ? (byte)0 : (byte)1, (ulong)ECRAMADDRESS.OSDScanCode_W, 0);
+            BOEKernelDriverFunction.SetPhysicalRAMByAddress((byte)ECRAMFLAG.OSDScanCode, (ulong)ECRAMADDRESS.ECRAMWriteFlag, 0);
         }
 
         private void PCSetting_WinKeyLock_Click(object sender, System.Windows.RoutedEventArgs e)
         {
-            BOEKernelDriverFunction.SetPhysicalRAMByAddress(PCBasicSettingModel.WinKeyLock == true ? (byte)1 : (byte)0, (ulong)0xFE0B0B05, (byte)0);
-            BOEKernelDriverFunction.SetPhysicalRAMByAddress((byte)0x05, (ulong)0xFE0B0B00, (byte)0);
+            BOEKernelDriverFunction.SetPhysicalRAMByAddress(PCBasicSettingModel.WinKeyLock == true ? (byte)1 : (byte)0, (ulong)ECRAMADDRESS.WinKeyDisable_W, 0);
+            BOEKernelDriverFunction.SetPhysicalRAMByAddress((byte)ECRAMFLAG.WinKeyDisable, (ulong)ECRAMADDRESS.ECRAMWriteFlag, 0);
         }
 
         private void PolicyErrorMsg() 

@@ -64,16 +64,16 @@ namespace MelmeRa.CCView
         }
 
         /// <summary>
-        /// Writes the inverse of the current KeyboardLEDControlBtn flag to 0xFE0B0B1C: 1 when the
-        /// flag is false, 0 when it is true.
+        /// Writes the inverse of the current KeyboardLEDControlBtn flag to KeyboardLightControl_W:
+        /// 1 when the flag is false, 0 when it is true.
         /// </summary>
         private void KeyboardLEDControl_Click(object sender, RoutedEventArgs e)
         {
             //控制键盘灯开关
-            BOEKernelDriverFunction.SetPhysicalRAMByAddress(!PCBasicSettingModel.KeyboardLEDControlBtn ? (byte)0x01 : (byte)0, 0xFE0B0B1C, 0x00);
-            // This runs after the value write, so the value is already in place when 11 reaches
-            // 0xFE0B0B00. ACoverLEDControl_Click writes 3 to the same address.
-            BOEKernelDriverFunction.SetPhysicalRAMByAddress(11, 0xFE0B0B00, 0x00);
+            BOEKernelDriverFunction.SetPhysicalRAMByAddress(!PCBasicSettingModel.KeyboardLEDControlBtn ? (byte)0x01 : (byte)0, (ulong)ECRAMADDRESS.KeyboardLightControl_W, 0x00);
+            // This runs after the value write, so the value is already in place when KeyboardLight
+            // reaches ECRAMWriteFlag. ACoverLEDControl_Click writes LEDControl to the same address.
+            BOEKernelDriverFunction.SetPhysicalRAMByAddress((byte)ECRAMFLAG.KeyboardLight, (ulong)ECRAMADDRESS.ECRAMWriteFlag, 0x00);
         }
 
         /// <summary>
@@ -180,13 +180,14 @@ namespace MelmeRa.CCView
 
         /// <summary>
         /// This follows the same pattern as the keyboard switch: 1 when ACoverLED is currently
-        /// false and 0 when true, written to 0xFE0B0B03, then 3 written to 0xFE0B0B00.
+        /// false and 0 when true, written to LEDControl_W, then LEDControl written to
+        /// ECRAMWriteFlag.
         /// </summary>
         private void ACoverLEDControl_Click(object sender, RoutedEventArgs e)
         {
             //控制A壳灯开关
-            BOEKernelDriverFunction.SetPhysicalRAMByAddress(!PCBasicSettingModel.ACoverLED ? (byte)0x01 : (byte)0, 0xFE0B0B03, 0x00);
-            BOEKernelDriverFunction.SetPhysicalRAMByAddress(3, 0xFE0B0B00, 0x00);
+            BOEKernelDriverFunction.SetPhysicalRAMByAddress(!PCBasicSettingModel.ACoverLED ? (byte)0x01 : (byte)0, (ulong)ECRAMADDRESS.LEDControl_W, 0x00);
+            BOEKernelDriverFunction.SetPhysicalRAMByAddress((byte)ECRAMFLAG.LEDControl, (ulong)ECRAMADDRESS.ECRAMWriteFlag, 0x00);
         }
 
         /// <summary>

@@ -45,7 +45,7 @@ namespace MelmeRa.CCView
 
             // The dialog and the mode change happen only when this read is not 2. When it returns
             // 2, the click does nothing.
-            if (BOEKernelDriverFunction.GetPhysicalRAMByAddress(4262135032, 0x00) != 2)
+            if (BOEKernelDriverFunction.GetPhysicalRAMByAddress((ulong)ECRAMADDRESS.ThermalMode_R, 0x00) != 2)
             {
                 string geekcontent, geektitle;
                 // Any LanguageSelected other than 0 or 1 falls through to the Russian text, so

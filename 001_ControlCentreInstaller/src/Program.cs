@@ -70,7 +70,7 @@ namespace ControlCentreInstaller
                     }
                     else
                     {
-                        CreateInstallFailFlag($"Source LiveChart file can not found");
+                        CreateInstallFailFlag("Source LiveChart file can not found");
                     }
                 }
 

@@ -33,11 +33,10 @@ namespace AutoBootAgent
             {
                 string fileName = AppDomain.CurrentDomain.BaseDirectory +
                                   "SmartControlCenter.exe";
-                string fileParam = "";
 
                 // "runas" with shell execute raises the UAC prompt; if the user declines, the
                 // exception is swallowed and nothing else happens.
-                Process.Start(new ProcessStartInfo(fileName, fileParam)
+                Process.Start(new ProcessStartInfo(fileName)
                 {
                     Verb = "runas",
                     UseShellExecute = true

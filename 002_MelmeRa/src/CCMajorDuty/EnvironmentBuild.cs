@@ -23,12 +23,12 @@ namespace MelmeRa.CCMajorDuty
         /// </summary>
         public void BuildDriverService()
         {
-            var MainKitWorkspace = new InitializeToolKit("DalraviaControlCentre");
+            new InitializeToolKit("DalraviaControlCentre");
             var ServiceControl = new BuildBOEKernelService();
 
             if(!ServiceControl.DriverServiceCreate())
             {
-                string pkg = $"sc delete BOEKernelService";
+                string pkg = "sc delete BOEKernelService";
                 // WaitForExit makes the retry start only after the delete command has finished.
                 Process.Start("cmd.exe", "/c \"" + pkg + "\"").WaitForExit();
                 if (!ServiceControl.DriverServiceCreate())

@@ -14,7 +14,7 @@ namespace MelmeRa.CCView
             // exist.
             InitializeComponent();
             // 初始化图表
-            CPULoadingLineChart lineChart = new CPULoadingLineChart(this);
+            new CPULoadingLineChart(this);
         }
     }
 }

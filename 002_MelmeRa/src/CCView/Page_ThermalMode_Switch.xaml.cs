@@ -19,7 +19,7 @@ namespace MelmeRa.CCView
         {
             InitializeComponent();
             
-            var fanSpeedColumnChart = new FanSpeedColumnChart(this);
+            new FanSpeedColumnChart(this);
         }
 
         /// <summary>

@@ -80,18 +80,18 @@ namespace ControlCentreInstaller
                 var appConfig = Path.Combine(targetFileFolderPath, "AppConfig.json");
                 var liveCharts = Path.Combine(targetFileFolderPath, "LiveCharts.dll");
                 var liveChartsWpf = Path.Combine(targetFileFolderPath, "LiveCharts.Wpf.dll");
-                var nbCommon = Path.Combine(targetFileFolderPath, "Newtonsoft.Json.dll");
+                var newtonsoftJson = Path.Combine(targetFileFolderPath, "Newtonsoft.Json.dll");
                 var nbKit = Path.Combine(targetFileFolderPath, "NBCommonToolKit.dll");
                 var driver = Path.Combine(targetFileFolderPath, "SYVOTIXKernelDriver\\BOEIOportdrv.sys");
                 var hwinterface = Path.Combine(targetFileFolderPath, "SYVOTIXKernelDriver\\hwinterface.dll");
                 var policy = Path.Combine(targetFileFolderPath, "Policy\\ReadMe.txt");
-                var resouce = Path.Combine(targetFileFolderPath, "AppResources\\Logo.ico");
+                var logoIcon = Path.Combine(targetFileFolderPath, "AppResources\\Logo.ico");
 
                 // This checks only that each file is present, not its contents. Any one missing
                 // file skips the startup registration entirely.
                 if(!File.Exists(agentFile) || !File.Exists(gui) || !File.Exists(appConfig) || !File.Exists(liveCharts) ||
-                   !File.Exists(liveChartsWpf) || !File.Exists(nbCommon) || !File.Exists(nbKit) || !File.Exists(driver) ||
-                   !File.Exists(hwinterface) || !File.Exists(policy) || !File.Exists(resouce) )
+                   !File.Exists(liveChartsWpf) || !File.Exists(newtonsoftJson) || !File.Exists(nbKit) || !File.Exists(driver) ||
+                   !File.Exists(hwinterface) || !File.Exists(policy) || !File.Exists(logoIcon) )
                 {
                     CreateInstallFailFlag("Check install path files fail.");
                 }

@@ -61,11 +61,11 @@ namespace AutoBootAgent
             //添加菜单项
             MenuItem exit = new MenuItem("Выход");
             exit.Click += new EventHandler(this.exit_Click);
-            MenuItem PC = new MenuItem("Открыть Control Center");
-            PC.Click += new EventHandler(this.OpenControlPanel);
-            MenuItem[] childen = new MenuItem[] { PC, exit };
+            MenuItem openItem = new MenuItem("Открыть Control Center");
+            openItem.Click += new EventHandler(this.OpenControlPanel);
+            MenuItem[] menuItems = new MenuItem[] { openItem, exit };
             // Menu order follows the array: the open command appears above exit.
-            notifyIcon.ContextMenu = new ContextMenu(childen);
+            notifyIcon.ContextMenu = new ContextMenu(menuItems);
         }
 
         // Запуск программы по двойному щелчку по иконке

@@ -37,7 +37,7 @@ namespace MelmeRa.CCAssistant
 
         public void InitializeChart()
         {
-            var SeriersCol = new SeriesCollection
+            var SeriesCol = new SeriesCollection
             {
                 new LineSeries
                 {
@@ -68,7 +68,7 @@ namespace MelmeRa.CCAssistant
                 FontFamily = new FontFamily("Arial")
             });
 
-            HwMonitorPage.CPUsage.Series = SeriersCol;
+            HwMonitorPage.CPUsage.Series = SeriesCol;
         }
 
         public static void UpdateLineChartData()

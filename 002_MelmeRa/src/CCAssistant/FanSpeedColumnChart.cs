@@ -40,7 +40,7 @@ namespace MelmeRa.CCAssistant
 
         public void InitializeChart()
         {
-            var SeriersCol = new SeriesCollection
+            var SeriesCol = new SeriesCollection
             {
                 new ColumnSeries
                 {
@@ -71,7 +71,7 @@ namespace MelmeRa.CCAssistant
                 FontFamily = new FontFamily("Arial")
             });
 
-            ThermalSwitchPage.FanSpeedChart.Series = SeriersCol;
+            ThermalSwitchPage.FanSpeedChart.Series = SeriesCol;
         }
 
         public static void UpdateColumnChartData()

@@ -70,7 +70,7 @@ namespace MelmeRa.CCView
 
         private void PolicyBtn_Click(object sender, System.Windows.RoutedEventArgs e)
         {
-            string DisablePass = AppDomain.CurrentDomain.BaseDirectory + "Policy";
+            string PolicyDirectory = AppDomain.CurrentDomain.BaseDirectory + "Policy";
             string ReadmePath = AppDomain.CurrentDomain.BaseDirectory + "Policy" + "\\" + "ReadMe.txt";
             // A missing ReadMe.txt shows the error and returns without starting Explorer.
             if (!System.IO.File.Exists(ReadmePath))
@@ -86,7 +86,7 @@ namespace MelmeRa.CCView
                 {
                     FileName = "explorer.exe",
                     Arguments = "/select,\"" + ReadmePath + "\"",
-                    WorkingDirectory = DisablePass
+                    WorkingDirectory = PolicyDirectory
                 });
             }
             catch (Exception)

@@ -23,7 +23,7 @@ namespace MelmeRa.CCView
         /// </summary>
         private void MsgPrompt(byte PromptType)
         {
-            // Judging by the message text, index 0 is Chinese, 1 is English and 2 is Russian.
+            // LanguageSelected 0 is Chinese, 1 is English and 2 is Russian.
             if (MainFrameworkModel.LanguageSelected == 0)
             {
                 /*
